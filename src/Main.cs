@@ -142,6 +142,10 @@ namespace PocketGPW
             _dgntbcNote.Width = 15;
 
             _dgts.GridColumnStyles.Add(_dgntbcNote);
+
+            // The style is named as the binding source names its list, which Mono does by the
+            // item type rather than by the table.
+            _dgts.MappingName = _bs.GetListName(null);
         }
 
         #endregion
@@ -157,6 +161,11 @@ namespace PocketGPW
         {
             // - - - bind stocks from database
             _taStocks.Fill(_ds.Stocks);
+            // - - - alerts from database, in force from the first download
+            new PocketGPWDataSetTableAdapters.AlertsTableAdapter().Fill(_ds.Alerts);
+            // The grid is told of the filled rows again: Mono's DataGrid misses them when its
+            // binding source allows no new rows.
+            _bs.ResetBindings(false);
 
 
             // - - - notification window
@@ -733,8 +742,8 @@ namespace PocketGPW
 
         private void ShowNotification(string name, double currentValue, PocketGPWDataSet.AlertsRow alert)
         {
-            // No notification is shown while the main form has focus.
-            if (this.Focused)
+            // No notification is shown while the main form has focus, or with notifications off.
+            if (this.Focused || !SettingsHelper.GetBoolean(SettingsHelper.Keys.Notifications))
                 return;
 
 
