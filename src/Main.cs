@@ -160,12 +160,13 @@ namespace PocketGPW
         private void Main_Load(object sender, EventArgs e)
         {
             // - - - bind stocks from database
+            // The grid is unbound while the table fills: Mono's DataGrid fails on rows that come
+            // into a bound binding source that allows no new rows.
+            _dg.DataSource = null;
             _taStocks.Fill(_ds.Stocks);
+            _dg.DataSource = _bs;
             // - - - alerts from database, in force from the first download
             new PocketGPWDataSetTableAdapters.AlertsTableAdapter().Fill(_ds.Alerts);
-            // The grid is told of the filled rows again: Mono's DataGrid misses them when its
-            // binding source allows no new rows.
-            _bs.ResetBindings(false);
 
 
             // - - - notification window

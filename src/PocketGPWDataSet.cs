@@ -188,6 +188,7 @@ namespace PocketGPW.PocketGPWDataSetTableAdapters
             _adapter.SelectCommand = new SqlCeCommand("SELECT AlertId, StockId, Parameter, Comparision, Value FROM Alerts", connection);
             // The new row takes the key that the database gave it, so that it can be removed later.
             _adapter.InsertCommand = Database.Command(connection, "INSERT INTO Alerts (StockId, Parameter, Comparision, Value) VALUES (@StockId, @Parameter, @Comparision, @Value); SELECT last_insert_rowid() AS AlertId", "StockId, Parameter, Comparision, Value");
+            _adapter.InsertCommand.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
             _adapter.UpdateCommand = Database.Command(connection, "UPDATE Alerts SET StockId = @StockId, Parameter = @Parameter, Comparision = @Comparision, Value = @Value WHERE AlertId = @Original_AlertId", "StockId, Parameter, Comparision, Value, Original_AlertId");
             _adapter.DeleteCommand = Database.Command(connection, "DELETE FROM Alerts WHERE AlertId = @Original_AlertId", "Original_AlertId");
         }

@@ -65,6 +65,12 @@ namespace System.Data.SqlServerCe
         }
 
         public SqlCeParameterCollection Parameters { get; private set; }
+
+        public UpdateRowSource UpdatedRowSource
+        {
+            get { return Inner.UpdatedRowSource; }
+            set { Inner.UpdatedRowSource = value; }
+        }
     }
 
     public sealed class SqlCeDataAdapter
