@@ -293,6 +293,9 @@ namespace PocketGPW
             // The row is deleted through the view at the grid index. Update then writes the
             // deletion to the database.
             _ds.Stocks.DefaultView.Delete(this._dg.CurrentRowIndex);
+            // Bound again, Mono's DataGrid takes a row that is there: it keeps a removed last row current.
+            _dg.DataSource = null;
+            _dg.DataSource = _bs;
 
             _taStocks.Update(_ds.Stocks);
         }

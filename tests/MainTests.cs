@@ -58,6 +58,9 @@ namespace PocketGPW.Tests
             Assert.Null(Row(main, "PLBETA000012"));
             Assert.Equal(4L, Sql("SELECT COUNT(*) FROM Stocks"));
             Assert.Equal(0L, Sql("SELECT COUNT(*) FROM Alerts"));
+
+            // The grid's current row is one that is still there (the first, bound again), and Pokaż... shows it.
+            Assert.Equal(new[] { "Pocket GPW - PL9999999995" }, Dialogs(() => Get<MenuItem>(main, "_miView").PerformClick()));
         }
 
         [Fact]
