@@ -325,8 +325,8 @@ namespace PocketGPW
             // - - - wait for refreshing..
             Thread.Sleep(5000);
 
-            // Any exception in a cycle is swallowed. The loop never exits, and it ends only when
-            // the thread is aborted.
+            // An exception in one download is swallowed, and the next download goes on. The loop
+            // never exits, and it ends only when the thread is aborted.
             while (true)
             {
                 _threadInProgress = true;
@@ -339,16 +339,26 @@ namespace PocketGPW
                 {
                     // - - - download indices
                     DownloadIndices();
+                }
+                catch { }
 
+                try
+                {
                     // - - - download stock rows
-                    foreach (DataRow ranged in _ds.Stocks.Rows)
+                    // A copy made on the UI thread is iterated, so rows that the user adds or
+                    // removes meanwhile do not break the loop.
+                    foreach (DataRow ranged in ((DataTable)Invoke(new Func<DataTable>(_ds.Stocks.Copy))).Rows)
                     {
                         // Only rows of type "S" get a per-share download. Other rows are updated
                         // only through DownloadIndices.
                         switch (ranged["Type"].ToString())
                         {
                             case "S":
-                                DownloadStock(ranged["StockId"].ToString());
+                                try
+                                {
+                                    DownloadStock(ranged["StockId"].ToString());
+                                }
+                                catch { }
                                 break;
                         }
                     }
@@ -422,128 +432,135 @@ namespace PocketGPW
             if (source.Length == 0)
                 return;
 
-            // This holds the row found at the start of each 11-match group. It stays set, or stays
-            // null, for the rest of that group.
-            PocketGPWDataSet.StocksRow stockRow = null;
-
-            // - - - decimal values format info
-            NumberFormatInfo decimalFormatInfo = new NumberFormatInfo();
-            // Values use a comma as the decimal mark and a space to group thousands. For example,
-            // "2 345,67" parses to 2345.67.
-            decimalFormatInfo.NumberDecimalSeparator = ",";
-            decimalFormatInfo.NumberGroupSeparator = " ";
-
-            // - - - identifiers
-            MatchCollection mc_Indices = _rxIndices.Matches(source);
-            // Matches come in fixed groups of 11 per index: the identifier at 0, time at 2, open
-            // through change at 4 to 8, and turnover at 10. Positions 1, 3 and 9 are not used.
-            for (int i = 0; i < mc_Indices.Count; i++)
+            // The rows are read and written on the UI thread, where the grid is bound to them.
+            Invoke(new Action(delegate
             {
-                Match m_Indices = mc_Indices[i];
-                // A "---" placeholder leaves the field unchanged, and the previous value stays.
-                if (m_Indices.Groups.Count > 0 && m_Indices.Groups["value"].Value != "---")
+                // This holds the row found at the start of each 11-match group. It stays set, or stays
+                // null, for the rest of that group.
+                PocketGPWDataSet.StocksRow stockRow = null;
+
+                // - - - decimal values format info
+                NumberFormatInfo decimalFormatInfo = new NumberFormatInfo();
+                // Values use a comma as the decimal mark and a space to group thousands. For example,
+                // "2 345,67" parses to 2345.67.
+                decimalFormatInfo.NumberDecimalSeparator = ",";
+                decimalFormatInfo.NumberGroupSeparator = " ";
+
+                // - - - identifiers
+                MatchCollection mc_Indices = _rxIndices.Matches(source);
+                // Matches come in fixed groups of 11 per index: the identifier at 0, time at 2, open
+                // through change at 4 to 8, and turnover at 10. Positions 1, 3 and 9 are not used.
+                for (int i = 0; i < mc_Indices.Count; i++)
                 {
-                    switch (i % 11)
+                    Match m_Indices = mc_Indices[i];
+                    // A "---" placeholder leaves the field unchanged, and the previous value stays.
+                    if (m_Indices.Groups.Count > 0 && m_Indices.Groups["value"].Value != "---")
                     {
-                        // When the identifier is not in the watch list, stockRow becomes null and
-                        // the rest of the group is skipped.
-                        case 0:
-                            // - - - get row
-                            stockRow = _ds.Stocks.FindByStockId(m_Indices.Groups["value"].Value);
-                            break;
-
-                        case 2:
-                            // - - - broker time
-                            if (stockRow == null)
-                                break;
-
-                            stockRow.SetField<string>("Time", m_Indices.Groups["value"].Value);
-                            break;
-
-                        case 4:
-                            // - - - open 
-                            if (stockRow == null)
-                                break;
-
-                            stockRow.SetField<decimal>("Open", Convert.ToDecimal(m_Indices.Groups["value"].Value, decimalFormatInfo));
-                            break;
-
-                        case 5:
-                            // - - - low
-                            if (stockRow == null)
-                                break;
-
-                            stockRow.SetField<decimal>("Low", Convert.ToDecimal(m_Indices.Groups["value"].Value, decimalFormatInfo));
-                            break;
-
-                        case 6:
-                            // - - - high
-                            if (stockRow == null)
-                                break;
-
-                            stockRow.SetField<decimal>("High", Convert.ToDecimal(m_Indices.Groups["value"].Value, decimalFormatInfo));
-                            break;
-
-                        case 7:
-                            // - - - last
-                            if (stockRow == null)
-                                break;
-
-                            stockRow.SetField<decimal>("Last", Convert.ToDecimal(m_Indices.Groups["value"].Value, decimalFormatInfo));
-                            break;
-
-                        case 8:
-                            // - - - change
-                            if (stockRow == null)
-                                break;
-
-                            stockRow.SetField<decimal>("Change", Convert.ToDecimal(m_Indices.Groups["value"].Value, decimalFormatInfo));
-                            break;
-
-                        case 10:
-                            // - - - turnover value
-                            if (stockRow != null)
-                                stockRow.SetField<decimal>("TurnoverValue", Convert.ToDecimal(m_Indices.Groups["value"].Value, decimalFormatInfo));
-                            break;
-                    }
-                }
-
-
-                // - - - check alert
-                if (stockRow != null && i % 11 == 10)
-                {
-                    // Alerts are checked once per group, after its last field is set. Alert is
-                    // cleared first, then set by the first alert that is met.
-                    stockRow.SetField<bool>("Alert", false);
-
-                    // - - - alerts
-                    PocketGPWDataSet.AlertsRow[] alerts = stockRow.GetAlertsRows();
-
-                    foreach (PocketGPWDataSet.AlertsRow alert in alerts)
-                    {
-                        // A parameter name that is not listed maps to an empty column name.
-                        double currentValue = Convert.ToDouble(stockRow[ConvertParameterToColumn(alert["Parameter"].ToString())]);
-
-                        if (CheckAlert(currentValue, alert))
+                        switch (i % 11)
                         {
-                            stockRow.SetField<bool>("Alert", true);
+                            // When the identifier is not in the watch list, stockRow becomes null and
+                            // the rest of the group is skipped.
+                            case 0:
+                                // - - - get row
+                                stockRow = _ds.Stocks.FindByStockId(m_Indices.Groups["value"].Value);
+                                break;
 
-                            BeginInvoke(new Action<string, double, PocketGPWDataSet.AlertsRow>(ShowNotification), stockRow["Name"].ToString(), currentValue, alert);
+                            case 2:
+                                // - - - broker time
+                                if (stockRow == null)
+                                    break;
 
-                            // Only the first alert that is met raises a notification.
-                            break;
+                                stockRow.SetField<string>("Time", m_Indices.Groups["value"].Value);
+                                break;
+
+                            case 4:
+                                // - - - open 
+                                if (stockRow == null)
+                                    break;
+
+                                stockRow.SetField<decimal>("Open", Convert.ToDecimal(m_Indices.Groups["value"].Value, decimalFormatInfo));
+                                break;
+
+                            case 5:
+                                // - - - low
+                                if (stockRow == null)
+                                    break;
+
+                                stockRow.SetField<decimal>("Low", Convert.ToDecimal(m_Indices.Groups["value"].Value, decimalFormatInfo));
+                                break;
+
+                            case 6:
+                                // - - - high
+                                if (stockRow == null)
+                                    break;
+
+                                stockRow.SetField<decimal>("High", Convert.ToDecimal(m_Indices.Groups["value"].Value, decimalFormatInfo));
+                                break;
+
+                            case 7:
+                                // - - - last
+                                if (stockRow == null)
+                                    break;
+
+                                stockRow.SetField<decimal>("Last", Convert.ToDecimal(m_Indices.Groups["value"].Value, decimalFormatInfo));
+                                break;
+
+                            case 8:
+                                // - - - change
+                                if (stockRow == null)
+                                    break;
+
+                                stockRow.SetField<decimal>("Change", Convert.ToDecimal(m_Indices.Groups["value"].Value, decimalFormatInfo));
+                                break;
+
+                            case 10:
+                                // - - - turnover value
+                                if (stockRow != null)
+                                    stockRow.SetField<decimal>("TurnoverValue", Convert.ToDecimal(m_Indices.Groups["value"].Value, decimalFormatInfo));
+                                break;
+                        }
+                    }
+
+
+                    // - - - check alert
+                    if (stockRow != null && i % 11 == 10)
+                    {
+                        // Alerts are checked once per group, after its last field is set. Alert is
+                        // cleared first, then set by the first alert that is met.
+                        stockRow.SetField<bool>("Alert", false);
+
+                        // - - - alerts
+                        PocketGPWDataSet.AlertsRow[] alerts = stockRow.GetAlertsRows();
+
+                        foreach (PocketGPWDataSet.AlertsRow alert in alerts)
+                        {
+                            // A parameter name that is not listed maps to an empty column name. A
+                            // parameter with no value, such as an index's volume, meets no alert.
+                            if (stockRow.IsNull(ConvertParameterToColumn(alert["Parameter"].ToString())))
+                                continue;
+                            double currentValue = Convert.ToDouble(stockRow[ConvertParameterToColumn(alert["Parameter"].ToString())]);
+
+                            if (CheckAlert(currentValue, alert))
+                            {
+                                stockRow.SetField<bool>("Alert", true);
+
+                                BeginInvoke(new Action<string, double, PocketGPWDataSet.AlertsRow>(ShowNotification), stockRow["Name"].ToString(), currentValue, alert);
+
+                                // Only the first alert that is met raises a notification.
+                                break;
+                            }
                         }
                     }
                 }
-            }
 
 
-            // - - - update database
-            _taStocks.Update(_ds.Stocks);
+                // - - - update database
+                _taStocks.Update(_ds.Stocks);
 
 
-            // - - - invalidate
-            BeginInvoke(new Action(_dg.Invalidate));
+                // - - - invalidate
+                BeginInvoke(new Action(_dg.Invalidate));
+            }));
         }
 
         /// <summary>
@@ -587,105 +604,112 @@ namespace PocketGPW
                 return;
 
 
-            // - - - get stock row
-            PocketGPWDataSet.StocksRow stockRow = _ds.Stocks.FindByStockId(id);
-
-            if (stockRow == null)
-                return;
-
-
-            // - - - decimal values format info
-            NumberFormatInfo decimalFormatInfo = new NumberFormatInfo();
-            decimalFormatInfo.NumberDecimalSeparator = ",";
-            decimalFormatInfo.NumberGroupSeparator = " ";
-
-
-            // - - - retrive stock data
-            MatchCollection mc_Quotations = _rxQuotations.Matches(source);
-            for (int j = 0; j < mc_Quotations.Count; j++)
+            // The rows are read and written on the UI thread, where the grid is bound to them.
+            Invoke(new Action(delegate
             {
-                Match m_Quotations = mc_Quotations[j];
-                if (m_Quotations.Groups.Count > 0)
+                // - - - get stock row
+                PocketGPWDataSet.StocksRow stockRow = _ds.Stocks.FindByStockId(id);
+
+                if (stockRow == null)
+                    return;
+
+
+                // - - - decimal values format info
+                NumberFormatInfo decimalFormatInfo = new NumberFormatInfo();
+                decimalFormatInfo.NumberDecimalSeparator = ",";
+                decimalFormatInfo.NumberGroupSeparator = " ";
+
+
+                // - - - retrive stock data
+                MatchCollection mc_Quotations = _rxQuotations.Matches(source);
+                for (int j = 0; j < mc_Quotations.Count; j++)
                 {
-                    // Match positions are fixed: last at 0, change percent at 1, low at 4, high at
-                    // 5, volume at 6 and turnover at 7.
-                    switch (j)
+                    Match m_Quotations = mc_Quotations[j];
+                    if (m_Quotations.Groups.Count > 0)
                     {
-                        case 0:
-                            // - - - last 
-                            if (stockRow == null)
+                        // Match positions are fixed: last at 0, change percent at 1, low at 4, high at
+                        // 5, volume at 6 and turnover at 7.
+                        switch (j)
+                        {
+                            case 0:
+                                // - - - last 
+                                if (stockRow == null)
+                                    break;
+
+                                stockRow.SetField<decimal>("Last", Convert.ToDecimal(m_Quotations.Groups["value"].Value, decimalFormatInfo));
                                 break;
 
-                            stockRow.SetField<decimal>("Last", Convert.ToDecimal(m_Quotations.Groups["value"].Value, decimalFormatInfo));
-                            break;
+                            case 1:
+                                // - - - change
+                                if (stockRow == null)
+                                    break;
 
-                        case 1:
-                            // - - - change
-                            if (stockRow == null)
+                                stockRow.SetField<decimal>("Change", Convert.ToDecimal(m_Quotations.Groups["value"].Value, decimalFormatInfo));
                                 break;
 
-                            stockRow.SetField<decimal>("Change", Convert.ToDecimal(m_Quotations.Groups["value"].Value, decimalFormatInfo));
-                            break;
+                            case 4:
+                                // - - - low
+                                if (stockRow == null)
+                                    break;
 
-                        case 4:
-                            // - - - low
-                            if (stockRow == null)
+                                stockRow.SetField<decimal>("Low", Convert.ToDecimal(m_Quotations.Groups["value"].Value, decimalFormatInfo));
                                 break;
 
-                            stockRow.SetField<decimal>("Low", Convert.ToDecimal(m_Quotations.Groups["value"].Value, decimalFormatInfo));
-                            break;
+                            case 5:
+                                // - - - high
+                                if (stockRow == null)
+                                    break;
 
-                        case 5:
-                            // - - - high
-                            if (stockRow == null)
+                                stockRow.SetField<decimal>("High", Convert.ToDecimal(m_Quotations.Groups["value"].Value, decimalFormatInfo));
                                 break;
 
-                            stockRow.SetField<decimal>("High", Convert.ToDecimal(m_Quotations.Groups["value"].Value, decimalFormatInfo));
-                            break;
+                            case 6:
+                                // - - - volume 
+                                stockRow.SetField<int>("Volume", Convert.ToInt32(Convert.ToDecimal(m_Quotations.Groups["value"].Value, decimalFormatInfo)));
+                                break;
 
-                        case 6:
-                            // - - - volume 
-                            stockRow.SetField<int>("Volume", Convert.ToInt32(Convert.ToDecimal(m_Quotations.Groups["value"].Value, decimalFormatInfo)));
-                            break;
-
-                        case 7:
-                            // - - - turnover
-                            if (stockRow != null)
-                                stockRow.SetField<decimal>("TurnoverValue", Convert.ToDecimal(m_Quotations.Groups["value"].Value, decimalFormatInfo));
-                            break;
+                            case 7:
+                                // - - - turnover
+                                if (stockRow != null)
+                                    stockRow.SetField<decimal>("TurnoverValue", Convert.ToDecimal(m_Quotations.Groups["value"].Value, decimalFormatInfo));
+                                break;
+                        }
                     }
                 }
-            }
 
 
 
-            // - - - alert
-            stockRow.SetField<bool>("Alert", false);
+                // - - - alert
+                stockRow.SetField<bool>("Alert", false);
 
-            // - - - alerts
-            PocketGPWDataSet.AlertsRow[] alerts = stockRow.GetAlertsRows();
-            
-            foreach (PocketGPWDataSet.AlertsRow alert in alerts)
-            {
-                double currentValue = Convert.ToDouble(stockRow[ConvertParameterToColumn(alert["Parameter"].ToString())]);
+                // - - - alerts
+                PocketGPWDataSet.AlertsRow[] alerts = stockRow.GetAlertsRows();
 
-                if (CheckAlert(currentValue, alert))
+                foreach (PocketGPWDataSet.AlertsRow alert in alerts)
                 {
-                    stockRow.SetField<bool>("Alert", true);
+                    // A parameter with no value, such as a share's open, meets no alert.
+                    if (stockRow.IsNull(ConvertParameterToColumn(alert["Parameter"].ToString())))
+                        continue;
+                    double currentValue = Convert.ToDouble(stockRow[ConvertParameterToColumn(alert["Parameter"].ToString())]);
 
-                    BeginInvoke(new Action<string, double, PocketGPWDataSet.AlertsRow>(ShowNotification), stockRow["Name"].ToString(), currentValue, alert);
+                    if (CheckAlert(currentValue, alert))
+                    {
+                        stockRow.SetField<bool>("Alert", true);
 
-                    break;
+                        BeginInvoke(new Action<string, double, PocketGPWDataSet.AlertsRow>(ShowNotification), stockRow["Name"].ToString(), currentValue, alert);
+
+                        break;
+                    }
                 }
-            }
 
 
-            // - - - update database
-            _taStocks.Update(_ds.Stocks);
+                // - - - update database
+                _taStocks.Update(_ds.Stocks);
 
 
-            // - - - invalidate
-            BeginInvoke(new Action(_dg.Invalidate));
+                // - - - invalidate
+                BeginInvoke(new Action(_dg.Invalidate));
+            }));
         }
 
         /// <summary>

@@ -46,6 +46,7 @@ namespace PocketGPW
                 val = rk.GetValue(key.ToString());
             }
             catch { }
+            rk.Close();
             if (val == null || val.ToString().Length == 0)
             {
                 return (key == Keys.Refresh) ? DefaultRefresh : Int32.MaxValue;
@@ -80,6 +81,7 @@ namespace PocketGPW
                 val = rk.GetValue(key.ToString());
             }
             catch { }
+            rk.Close();
             if (val == null || val.ToString().Length == 0)
             {
                 return (key == Keys.Notifications) ? DefaultNotifications : false;
@@ -111,6 +113,7 @@ namespace PocketGPW
 
             // SetValue is not guarded, so a failed write throws to the caller.
             rk.SetValue(key.ToString(), value);
+            rk.Close();
         }
 
         internal static void Set(Keys key, bool value)
@@ -131,6 +134,7 @@ namespace PocketGPW
 
             // The bool is written as its string form, which GetBoolean parses back.
             rk.SetValue(key.ToString(), value);
+            rk.Close();
         }
     }
 }

@@ -253,6 +253,7 @@ namespace PocketGPW
                 httpWebRequest = HTTPHelper.CreateRequest(url);
                 if (httpWebRequest == null)
                 {
+                    BeginInvoke(new Action(DownloadError));
                     return;
                 }
                 response = (HttpWebResponse)httpWebRequest.GetResponse();
@@ -260,6 +261,11 @@ namespace PocketGPW
                 text = HTTPHelper.ReadResponse(response).Replace("<![CDATA[", string.Empty).Replace("]]>", string.Empty)
                     .Replace("&nbsp;", string.Empty);
                 response.Close();
+                // An empty answer lists no company: an empty list is shown, and nothing is stored.
+                if (text == string.Empty)
+                {
+                    BeginInvoke(new Action(DownloadSuccess));
+                }
             }
             catch
             {

@@ -33,9 +33,9 @@ namespace PocketGPW
 			var dr = _ds.Stocks.FindByStockId(_stockId);
 			if (dr == null)
 			{
-				// The stock is missing from the data set, so the form closes before any label is
-				// filled.
-				Close();
+				// The stock is missing from the data set, so the form closes as it loads, and no
+				// label is filled.
+				Load += delegate { Close(); };
 				return;
 			}
 

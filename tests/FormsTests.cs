@@ -1,5 +1,10 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using PocketGPW.PocketGPWDataSetTableAdapters;
 using Xunit;
@@ -65,6 +70,26 @@ namespace PocketGPW.Tests
 
             Assert.Equal(new[] { "Wystąpił błąd. Proszę spróbować ponownie." }, shown);
             Assert.True(Get<Panel>(editor, "_p").Visible);
+
+            // A site that answers with an empty page: the list shows no company.
+            TcpListener emptySite = new TcpListener(IPAddress.Loopback, 0);
+            emptySite.Start();
+            new Thread(delegate ()
+            {
+                using (TcpClient client = emptySite.AcceptTcpClient())
+                using (NetworkStream stream = client.GetStream())
+                {
+                    StreamReader reader = new StreamReader(stream);
+                    while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+                    byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 0\r\n\r\n");
+                    stream.Write(answer, 0, answer.Length);
+                }
+            }) { IsBackground = true }.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)emptySite.LocalEndpoint).Port);
+            Get<ComboBox>(editor, "_cb").SelectedItem = "A";
+            Assert.True(Pump(() => Get<Panel>(editor, "_p").Visible, 5));
+            Assert.Empty(Get<ListView>(editor, "_lv").Items);
+            emptySite.Stop();
         }
 
         [Fact]

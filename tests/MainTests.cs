@@ -28,8 +28,11 @@ namespace PocketGPW.Tests
         {
             Watch("PLBETA000012", "BETA ENERGIA");
             Main main = StartMain();
+            bool changedOffTheWindowsThread = false;
+            Get<BindingSource>(main, "_bs").ListChanged += delegate { changedOffTheWindowsThread |= main.InvokeRequired; };
 
             Assert.True(Pump(() => Row(main, "PLBETA000012")["Volume"] != DBNull.Value && Row(main, "PL9999999987")["Last"] != DBNull.Value, 15));
+            Assert.False(changedOffTheWindowsThread);
             PocketGPWDataSet.StocksRow index = Row(main, "PL9999999987"), share = Row(main, "PLBETA000012");
             Assert.Equal(new object[] { "17:15:00", 2401.50m, 2380.10m, 2415.75m, 2390.40m, -0.40f, 987654.32m },
                 new[] { "Time", "Open", "Low", "High", "Last", "Change", "TurnoverValue" }.Select(c => index[c]));
@@ -84,6 +87,10 @@ namespace PocketGPW.Tests
         [Fact]
         public void AlertsSavedEarlier_MarkTheRowAndNotifyOnlyWithNotificationsOn()
         {
+            // An alert on a value that is not downloaded (a share's open) neither stops the
+            // share's other alerts nor the next share's download.
+            Watch("PLALFA000017", "ALFA BANK");
+            Sql("INSERT INTO Alerts (StockId, Parameter, Comparision, Value) VALUES (@p0, 'Kurs otwarcia', '>', 1), (@p0, 'Kurs ostatni', '>', 40)", "PLALFA000017");
             Watch("PLBETA000012", "BETA ENERGIA");
             Sql("INSERT INTO Alerts (StockId, Parameter, Comparision, Value) VALUES (@p0, 'Kurs ostatni', '<', 12)", "PLBETA000012");
             SettingsHelper.Set(SettingsHelper.Keys.Notifications, false);
@@ -91,6 +98,7 @@ namespace PocketGPW.Tests
             Notification notification = Get<Notification>(main, "_notification");
 
             Assert.True(Pump(() => Row(main, "PLBETA000012")["Alert"].Equals(true), 15));
+            Assert.Equal(true, Row(main, "PLALFA000017")["Alert"]);
             Pump(() => false, 1);
             Assert.False(notification.Visible);
 
