@@ -1,9 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Data.SqlServerCe;
-using System.Reflection.Emit;
-using Microsoft.WindowsCE.Forms;
-using System.Net.NetworkInformation;
 
 namespace PocketGPW
 {

@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Win32;
-using System.Data.SqlServerCe;
 
 namespace PocketGPW
 {

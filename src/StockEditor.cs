@@ -1,4 +1,3 @@
-using Microsoft.WindowsCE.Forms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
