@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace PocketGPW
 {
-    #region Class: DataGridNodeTextBoxColumn
+    #region Class: DataGridNoteTextBoxColumn
 
     /// <summary>
     /// Data grid notes text box column.

@@ -347,16 +347,16 @@ namespace PocketGPW
                     // - - - download stock rows
                     // A copy made on the UI thread is iterated, so rows that the user adds or
                     // removes meanwhile do not break the loop.
-                    foreach (DataRow ranged in ((DataTable)Invoke(new Func<DataTable>(_ds.Stocks.Copy))).Rows)
+                    foreach (DataRow row in ((DataTable)Invoke(new Func<DataTable>(_ds.Stocks.Copy))).Rows)
                     {
                         // Only rows of type "S" get a per-share download. Other rows are updated
                         // only through DownloadIndices.
-                        switch (ranged["Type"].ToString())
+                        switch (row["Type"].ToString())
                         {
                             case "S":
                                 try
                                 {
-                                    DownloadStock(ranged["StockId"].ToString());
+                                    DownloadStock(row["StockId"].ToString());
                                 }
                                 catch { }
                                 break;

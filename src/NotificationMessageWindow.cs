@@ -57,9 +57,9 @@ namespace PocketGPW
                     // Only the low word of WParam is used. The notification id is in its high byte
                     // and the soft-key index in its low byte, so ids above 255 cannot be told
                     // apart. For example, 0x0301 gives id 3 with the right key.
-                    uint x = (uint) ((int) m.WParam & 0xffff);
-                    int notificationId = (int) x >> 8;
-                    byte softKeyIndex = (byte) (x & 0xff);
+                    uint command = (uint) ((int) m.WParam & 0xffff);
+                    int notificationId = (int) command >> 8;
+                    byte softKeyIndex = (byte) (command & 0xff);
                     Notification n = _notifications[notificationId];
                     // Index 0 is the left soft key. Any other index is treated as the right one.
                     if (softKeyIndex == 0)
