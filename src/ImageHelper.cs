@@ -40,7 +40,6 @@ namespace PocketGPW
                 using (Stream s = wresp.GetResponseStream())
                 {
                     bitmap = new Bitmap(s);
-                    s.Close();
                 }
             }
             catch (Exception)
@@ -49,8 +48,6 @@ namespace PocketGPW
             wresp.Close();
             // Abort runs after the response is closed, so nothing is left pending on the request.
             wr.Abort();
-            wresp = null;
-            wr = null;
             return bitmap;
         }
     }

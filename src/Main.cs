@@ -426,9 +426,6 @@ namespace PocketGPW
             response.Close();
             request.Abort();
 
-            response = null;
-            request = null;
-
             if (source.Length == 0)
                 return;
 
@@ -596,9 +593,6 @@ namespace PocketGPW
 
             response.Close();
             request.Abort();
-
-            response = null;
-            request = null;
 
             if (source.Length == 0)
                 return;

@@ -38,7 +38,7 @@ namespace PocketGPW
                         case SHNN.LINKSEL:
                             // For a link tap, union1 points at the tapped href as a Unicode
                             // string.
-                            string tappedHref = Marshal.PtrToStringUni((IntPtr) shn.union1);
+                            string tappedHref = Marshal.PtrToStringUni(shn.union1);
                             notification.OnResponseSubmitted(new ResponseSubmittedEventArgs(tappedHref));
                             break;
                         case SHNN.NAVNEXT:

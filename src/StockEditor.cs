@@ -277,12 +277,10 @@ namespace PocketGPW
                 {
                     httpWebRequest.Abort();
                 }
-                response = null;
-                httpWebRequest = null;
             }
             // An empty response (failed or blank) stores nothing, so the same choice is downloaded
             // again next time.
-            if (!(text != string.Empty))
+            if (text == string.Empty)
             {
                 return;
             }
@@ -293,8 +291,8 @@ namespace PocketGPW
                 {
                     list.Add(new Stock
                     {
-                        Id = item.Groups["id"].Value.ToString(),
-                        Name = item.Groups["name"].Value.ToString()
+                        Id = item.Groups["id"].Value,
+                        Name = item.Groups["name"].Value
                     });
                 }
             }

@@ -167,7 +167,7 @@ namespace PocketGPW
 			// value each time keeps a cached chart image from being reused.
 			long ts = (long)TimeSpan.FromTicks(DateTime.UtcNow.Ticks - DateTime.Parse("1970-01-01").Ticks).TotalSeconds;
 
-			Image img = ImageHelper.FromUri(new Uri(String.Format("http://m.gpw.pl/html/cache/mcharts/{0}.png?t={1}", _stockId, ts.ToString())));
+			Image img = ImageHelper.FromUri(new Uri(String.Format("http://m.gpw.pl/html/cache/mcharts/{0}.png?t={1}", _stockId, ts)));
 
 			try
 			{
