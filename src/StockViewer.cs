@@ -152,8 +152,7 @@ namespace PocketGPW
 
 		private void _tc_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// Index 3 is the chart page, the fourth page added to _tc.
-			if (_tc.SelectedIndex == 3 && !_chartDownloaded)
+			if (_tc.SelectedTab == _tpChart && !_chartDownloaded)
 				ThreadPool.QueueUserWorkItem(new WaitCallback(DownloadChart));
 		}
 
