@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using Microsoft.Win32;
 
 namespace PocketGPW
@@ -23,6 +24,7 @@ namespace PocketGPW
         /// Reads an integer setting. Refresh defaults to 2 and any other key defaults to
         /// Int32.MaxValue when the key, the value or the read is missing.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         internal static int GetInt32(Keys key)
         {
             RegistryKey rk;
@@ -58,6 +60,7 @@ namespace PocketGPW
         /// Reads a flag. Notifications defaults to true and other keys default to false when
         /// nothing is stored.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         internal static bool GetBoolean(Keys key)
         {
             RegistryKey rk;
@@ -93,6 +96,7 @@ namespace PocketGPW
         /// <summary>
         /// Creates the key if it is absent. The write is skipped when the key cannot be opened.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         internal static void Set(Keys key, int value)
         {
             RegistryKey rk;
@@ -115,6 +119,7 @@ namespace PocketGPW
             rk.Close();
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         internal static void Set(Keys key, bool value)
         {
             RegistryKey rk;

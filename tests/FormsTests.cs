@@ -173,6 +173,16 @@ namespace PocketGPW.Tests
             again.Show();
             Assert.Equal("5 minut", Get<ComboBox>(again, "_cbRefresh").Text);
             Assert.False(Get<CheckBox>(again, "_cbNotifications").Checked);
+
+            // The worker reads Refresh while the window's thread reads the other settings.
+            int wrong = 0;
+            Thread worker = new Thread(() => { for (int i = 0; i < 3000; i++) if (SettingsHelper.GetInt32(SettingsHelper.Keys.Refresh) != 5) Interlocked.Increment(ref wrong); });
+            worker.Start();
+            for (int i = 0; i < 3000; i++)
+                if (SettingsHelper.GetBoolean(SettingsHelper.Keys.Notifications))
+                    wrong++;
+            worker.Join();
+            Assert.Equal(0, wrong);
         }
 
         [Fact]
