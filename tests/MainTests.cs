@@ -105,7 +105,7 @@ namespace PocketGPW.Tests
             SettingsHelper.Set(SettingsHelper.Keys.Notifications, true);
             Assert.True(Pump(() => !Get<bool>(main, "_threadInProgress"), 5));
             Get<MenuItem>(main, "_miRefresh").PerformClick();
-            Assert.True(Pump(() => notification.Visible, 5));
+            Assert.True(Pump(() => notification.Visible && notification.Text.Contains("BETA ENERGIA"), 5));
             Assert.Contains("<b>BETA ENERGIA</b>:<br/>Kurs ostatni < 12", notification.Text);
             Assert.Contains("(11.8)", notification.Text);
             Assert.Equal(true, Row(main, "PLBETA000012")["Alert"]);
