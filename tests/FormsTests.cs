@@ -180,7 +180,7 @@ namespace PocketGPW.Tests
             worker.Start();
             for (int i = 0; i < 3000; i++)
                 if (SettingsHelper.GetBoolean(SettingsHelper.Keys.Notifications))
-                    wrong++;
+                    Interlocked.Increment(ref wrong);
             worker.Join();
             Assert.Equal(0, wrong);
         }
